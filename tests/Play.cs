@@ -1,0 +1,4 @@
+using Xunit;
+
+// Engine state and the scripts' statics are global, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
