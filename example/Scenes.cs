@@ -250,6 +250,7 @@ public static class Scenes
 		manager.Text_TotalScore = Label("LC_Total", pages[0]);
 		manager.Text_TotalCoins = pages.Take(3).Select(p => Label(p.name + "_Coins", p)).ToArray();
 		manager.mg_BtnDbleReward = Obj("Btn_DoubleReward", pages[0]);
+		Add<BtnAct_AdsRelated>("BtnAct_AdsRelated");
 		GUIText totalLc = Add<GUIText>("Text_Total_Lc", pages[0]);
 		totalLc.gameObject.tag = "LCscore";
 

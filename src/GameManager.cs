@@ -259,7 +259,7 @@ public class GameManager : MonoBehaviour {
 			// in the total, e.g. 120 gives +240 overall.
 			PlayerPrefs.SetInt(MyGameprefs.TotalScore,DinoCollider.myScript.ScoreInGame + PlayerPrefs.GetInt(MyGameprefs.TotalScore));
 				} else {
-						Text_Score.text = DinoCollider_F.myScript.Text_ScoreInGame.text;
+						Text_Score.text = (DinoCollider_F.myScript.ScoreInGame * 2).ToString ();
 			PlayerPrefs.SetInt(MyGameprefs.TotalScore,DinoCollider_F.myScript.ScoreInGame + PlayerPrefs.GetInt(MyGameprefs.TotalScore));
 				}
 				Text_TotalScore.text = ""+PlayerPrefs.GetInt(MyGameprefs.TotalScore);

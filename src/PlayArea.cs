@@ -362,11 +362,11 @@ public class PlayArea : MonoBehaviour
 				// to the menu without setting it.
 				if (Btn_Retry_LF.GetScreenRect ().Contains (Pos) && Is_Btn_Retry_LF) {
 						PlayerPrefs.SetString (MyGameprefs.FromGame, "LF");
-						LoadingManager.SceneName = "Menu";
+						LoadingManager.SceneName = "Menu_New";
 						Application.LoadLevel ("Loading");
 				}
 				if (Btn_Home_LF.GetScreenRect ().Contains (Pos) && Is_Btn_Home_LF) {
-						LoadingManager.SceneName = "Menu";
+						LoadingManager.SceneName = "Menu_New";
 						Application.LoadLevel ("Loading");
 				}
 		
