@@ -39,6 +39,7 @@ public static class Program
 		switch (w[0]) {
 		case "scene":
 			Host.LoadScene(w[1]);
+			Host.Frame();
 			return true;
 		case "wait":
 			Host.Run(Number(w[1]));
@@ -117,13 +118,14 @@ public static class Program
 			string s = "";
 			GUIText guiText = g.GetComponent<GUIText>();
 			if (guiText && guiText.enabled && guiText.text != "")
-				s += " text \"" + guiText.text.Replace("\n", "\\n") + "\"";
+				s += " text \"" + guiText.text.Replace("\n", "\\n") + "\"" + (guiText.fontSize > 0 ? " font " + guiText.fontSize : "");
 			Text text = g.GetComponent<Text>();
 			if (text && text.enabled && text.text != "")
 				s += " text \"" + text.text + "\"";
 			GUITexture texture = g.GetComponent<GUITexture>();
 			if (texture && texture.enabled && texture.color.a > 0)
-				s += " alpha " + texture.color.a.ToString("0.##", CultureInfo.InvariantCulture) + (texture.texture.name != g.name ? " " + texture.texture.name : "");
+				s += " alpha " + texture.color.a.ToString("0.##", CultureInfo.InvariantCulture) + (texture.texture.name != g.name ? " " + texture.texture.name : "")
+					+ " size " + texture.pixelInset.width + "x" + texture.pixelInset.height;
 			Image image = g.GetComponent<Image>();
 			if (image && image.sprite)
 				s += " sprite " + image.sprite.name;

@@ -207,10 +207,6 @@ public static class Scenes
 		else
 			task.AddComponent<ForestTaskScript>().LevelTargets = targets;
 		Add<GamePlayScript>("GamePlay").TaskObj = task;
-		HelpPopUp help = Add<HelpPopUp>("HelpPopUp");
-		help._popupTexture = Tex("HelpTexture", help.gameObject, 0, 0, 1280, 800).gameObject;
-		help._taskPanel = GameObject.Find("Panel_Task").GetComponent<GUITexture>();
-		help.TargetHelp = GameObject.Find("TargetBtnHelp").GetComponent<GUITexture>();
 
 		GameObject dino = Obj("Dino");
 		dino.tag = "Dino";
@@ -239,6 +235,7 @@ public static class Scenes
 		GameManager manager = Add<GameManager>("GameManager");
 		GameObject[] pages = new[] { "LCPage", "LFPage", "LifePage", "PausePage" }.Select(n => Obj(n)).ToArray();
 		foreach (GameObject page in pages) {
+			Label(page.name + "_Title", page, page.name);
 			page.AddComponent<PageAnimHandler>();
 			page.SetActive(false);
 		}
@@ -259,6 +256,11 @@ public static class Scenes
 		play.Btn_Target1 = new Texture { name = "TargetClosed" };
 		play.Btn_Target2 = new Texture { name = "TargetOpen" };
 		play.Text_Total_Lc = totalLc;
+		// After PlayArea, so that the tap which closes the help reaches no button.
+		HelpPopUp help = Add<HelpPopUp>("HelpPopUp");
+		help._popupTexture = Tex("HelpTexture", help.gameObject, 0, 0, 1280, 800).gameObject;
+		help._taskPanel = play.Panel_Task;
+		help.TargetHelp = play.TargetBtnHelp;
 		GameTimerHandler timer = GameObject.Find("Text_Time").AddComponent<GameTimerHandler>();
 		timer.Obj = play.gameObject;
 		timer.Dinos = dino;
