@@ -252,10 +252,8 @@ public static class Scenes
 		totalLc.gameObject.tag = "LCscore";
 
 		PlayArea play = Wire(Add<PlayArea>("PlayArea"));
-		play.MissionsTask = task;
 		play.Btn_Target1 = new Texture { name = "TargetClosed" };
 		play.Btn_Target2 = new Texture { name = "TargetOpen" };
-		play.Text_Total_Lc = totalLc;
 		// After PlayArea, so that the tap which closes the help reaches no button.
 		HelpPopUp help = Add<HelpPopUp>("HelpPopUp");
 		help._popupTexture = Tex("HelpTexture", help.gameObject, 0, 0, 1280, 800).gameObject;
