@@ -68,11 +68,6 @@ namespace UnityEngine
 		{
 			Playing = animation;
 		}
-
-		public bool IsPlaying(string animation)
-		{
-			return Playing == animation;
-		}
 	}
 
 	public class Camera : Behaviour

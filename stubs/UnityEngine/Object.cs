@@ -192,7 +192,7 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 
-		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+		public Transform parent { get { return parentTransform; } }
 
 		public Vector3 position {
 			get { return parentTransform ? parentTransform.position + localPosition : localPosition; }
