@@ -109,11 +109,10 @@ public class GameTimerHandler : MonoBehaviour {
             {
                 if (DinoCollider_F.myScript.Is_LeveComplete && !Is_Temp1)
                 {
-                    // Forest time-up adds the level score into TotalScore. For example, 40 on a
-                    // total of 100 gives 140. The city branch only displays TotalScore.
+                    // Forest time-up stores the level score in LevelScore, and LevelCompleteIn
+                    // credits it to TotalScore once. For example, 40 on a total of 100 gives 140.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
-                    PlayerPrefs.SetInt(MyGameprefs.TotalScore, PlayerPrefs.GetInt(MyGameprefs.LevelScore) + PlayerPrefs.GetInt(MyGameprefs.TotalScore));
                     PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     Is_Temp1 = true;
 

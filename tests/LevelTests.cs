@@ -222,9 +222,9 @@ public class LevelTests : Play
 		Host.Frame();
 		Assert.Equal(40, PlayerPrefs.GetInt(MyGameprefs.LevelScore));
 		Assert.True(Obj("LCPage").activeSelf);
-		// Call_LC credits the score, then the time-up branch adds LevelScore too.
-		Assert.Equal(180, PlayerPrefs.GetInt(MyGameprefs.TotalScore));
-		Assert.Equal("180", Shown("Text_Total_Lc"));
+		Assert.Equal(140, PlayerPrefs.GetInt(MyGameprefs.TotalScore));
+		Assert.Equal("140", Shown("Text_Total_Lc"));
+		Assert.Equal("140", Shown("LC_Total"));
 	}
 
 	[Fact]
