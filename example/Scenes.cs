@@ -106,11 +106,9 @@ public static class Scenes
 	static void Menu()
 	{
 		Services();
-		if (!SOundManager._instance) {
-			SOundManager sound = Add<SOundManager>("SoundManager");
-			sound.Sound_Btn = Add<AudioSource>("Sound_Btn", sound.gameObject);
-			sound.Sound_MenuBG = Add<AudioSource>("Sound_MenuBG", sound.gameObject);
-		}
+		SOundManager sound = Add<SOundManager>("SoundManager");
+		sound.Sound_Btn = Add<AudioSource>("Sound_Btn", sound.gameObject);
+		sound.Sound_MenuBG = Add<AudioSource>("Sound_MenuBG", sound.gameObject);
 		GameObject canvas = Obj("Canvas");
 		GameObject[] pages = new[] { "WelcomeBonus", "MainMenu", "Settings", "Store", "Themes", "CityLevels", "ForestLevels", "Packs", "FreeCoins", "RateUs", "RateThanks" }
 			.Select(n => Obj(n, canvas)).ToArray();

@@ -227,6 +227,7 @@ public class GameManager : MonoBehaviour {
 				case "Btn_PauseResume":
 					m_GameState = e_GAMESTATE.Ingame;
 					Time.timeScale = 1f;
+					PlayArea.mYScript.CancelInvoke("TimeOff");
 					mg_Pause.SetActive(false);
 					break;
 				}

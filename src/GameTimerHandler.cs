@@ -146,7 +146,6 @@ public class GameTimerHandler : MonoBehaviour {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
                     PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
-                    Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     Is_Temp1 = true;
                 }
             }

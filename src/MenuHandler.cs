@@ -166,10 +166,9 @@ public class MenuHandler : MonoBehaviour {
 				UI_Handler._instance.Enable_UIObj(8);
 				break;
 			case "Btn_FreeBack":
-					// Only index 0 goes back to 4 here; indices 1 and 2 do nothing on this button.
-					if(_iFreeindex ==0){
-					UI_Handler._instance.Enable_UIObj(4);
-					}
+					// Index 0 goes back to 4. Like Btn_PacksLS1 and 2, indices 1 and 2 go back to
+					// the city and forest levels, 5 and 6.
+					UI_Handler._instance.Enable_UIObj(4 + _iFreeindex);
 					break;
 			case "Btn_Rate":
 				UI_Handler._instance.Enable_UIObj(9);

@@ -104,14 +104,15 @@ public class PlayArea : MonoBehaviour
 						iTween.FadeTo (Btn_JoyStic2.gameObject, iTween.Hash ("alpha", .75, "time", .2, "delay", .5, "easetype", iTween.EaseType.linear));
 				}
 		
-				// In game mode 1 the target panel and button are hidden. Deactivating Btn_Target
-				// also makes the tap handler ignore it, because that handler checks
+				// In game mode 1 the target panel, texts and button are hidden. Deactivating
+				// Btn_Target also makes the tap handler ignore it, because that handler checks
 				// activeInHierarchy.
 				gameMode = PlayerPrefs.GetInt (MyGameprefs.GameMode);
 				if (gameMode == 1) {
 						TargetPanel.enabled = false;
 						Text_TargetCount.text = string.Empty;
 						Text_TargetDone.text = string.Empty;
+						Text_TargetCount.enabled = false;
 						Btn_Target.gameObject.SetActive (false);
 				}
 				// Unity expects one entry per layer, 32 in all. An entry of zero uses the camera's
@@ -194,8 +195,10 @@ public class PlayArea : MonoBehaviour
 				if (Btn_Resume.GetScreenRect ().Contains (Pos)) {
 						if (Btn_Resume.GetComponent<GUITexture> ().color.a >= 0.5f) {
 								// Time.timeScale is global and survives scene loads, so it is
-								// reset to 1 before resuming or leaving the scene.
+								// reset to 1 before resuming or leaving the scene, and a freeze
+								// still scheduled by the pause tap is called off.
 								Time.timeScale = 1;
+								CancelInvoke ("TimeOff");
 								PauseOut ();
 						}
 				}

@@ -156,11 +156,11 @@ public class RoamAnim1 : MonoBehaviour {
         {
             if (TowardsDino)
             {
-                TowardsDino = true;
+                TowardsDino = false;
             }
             else
             {
-                TowardsDino = false;
+                TowardsDino = true;
             }
         }
         // Death is triggered by the "Dinos" tag, not the "Dino" tag used in Start. Is_Died makes

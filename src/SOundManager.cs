@@ -7,9 +7,13 @@ public class SOundManager : MonoBehaviour {
 		public AudioSource Sound_MenuBG;
 
 		void Awake(){
+				// Kept across scene loads. A copy woken by loading the scene again is destroyed,
+				// so the first manager stays the only one.
+				if (_instance && _instance != this) {
+						Destroy (gameObject);
+						return;
+				}
 				_instance = this;
-				// Kept across scene loads, and each Awake overwrites _instance with the newest
-				// copy.
 				DontDestroyOnLoad (this);
 		}
 

@@ -133,6 +133,12 @@ public class LevelTests : Play
 		GameManager._instance.OnBtn_Click("Btn_PauseResume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Obj("PausePage").activeSelf);
+		Tap("Btn_Pause");
+		GameManager._instance.OnBtn_Click("Btn_PauseResume");
+		Tap("Btn_Pause");
+		Tap("Btn_Resume");
+		Host.Run(1.1f);
+		Assert.Equal(1, Time.timeScale);
 
 		GameManager._instance.OnBtn_Click("Btn_Retry");
 		Host.Run(0.1f);
@@ -240,6 +246,8 @@ public class LevelTests : Play
 		Host.Frame();
 		Assert.Equal("RunNew", Get<Animation>("Animal1").Playing);
 		Assert.Equal(5, animal.Animal1Speed);
+		Host.Collide(animal.gameObject, new GameObject("Tree") { tag = "Tree" });
+		Assert.True(animal.TowardsDino);
 
 		animal.transform.localPosition = new Vector3(0, 0, 50);
 		Host.Run(1);

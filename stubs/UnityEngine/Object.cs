@@ -178,6 +178,11 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Invocation { target = this, method = methodName, due = Time.time + time, rate = -1 });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Host.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Host.invokes.Add(new Host.Invocation { target = this, method = methodName, due = Time.time + time, rate = repeatRate });
