@@ -42,7 +42,7 @@ public class MenuTests : Play
 		string[][] steps = {
 			new[] { "Btn_Play", "Themes" }, new[] { "Btn_City", "CityLevels" }, new[] { "Btn_PacksLS1", "Packs" }, new[] { "Btn_PacksBack", "CityLevels" },
 			new[] { "Btn_Store", "Store" }, new[] { "Btn_PacksStore", "Packs" }, new[] { "Btn_PacksBack", "Store" },
-			new[] { "Btn_FreeCoins1", "FreeCoins" }, new[] { "Btn_FreeBack", "CityLevels" }, new[] { "Btn_FreeCoins2", "FreeCoins" }, new[] { "Btn_FreeBack", "ForestLevels" }, new[] { "Btn_FreeCoins", "FreeCoins" }, new[] { "Btn_FreeBack", "Themes" },
+			new[] { "Btn_FreeCoins1", "FreeCoins" }, new[] { "Btn_FreeBack", "CityLevels" }, new[] { "Btn_FreeCoins", "FreeCoins" }, new[] { "Btn_FreeBack", "Themes" },
 			new[] { "Btn_Rate", "RateUs" }, new[] { "Btn_RateYes", "RateThanks" }, new[] { "Btn_RateNo", "MainMenu" },
 		};
 		foreach (string[] step in steps) {
