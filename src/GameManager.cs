@@ -209,7 +209,7 @@ public class GameManager : MonoBehaviour {
 					break;
 				case "Btn_CancelLife":
 					mg_Life.GetComponent<PageAnimHandler>().Call_TweenOut();
-				PlayArea.mYScript.LevelFailIn();
+				PlayArea.myScript.LevelFailIn();
 					break;
 				case "Btn_Home":
 					// timeScale is global and survives scene loads, so it is restored to 1 before
@@ -227,7 +227,7 @@ public class GameManager : MonoBehaviour {
 				case "Btn_PauseResume":
 					m_GameState = e_GAMESTATE.Ingame;
 					Time.timeScale = 1f;
-					PlayArea.mYScript.CancelInvoke("TimeOff");
+					PlayArea.myScript.CancelInvoke("TimeOff");
 					mg_Pause.SetActive(false);
 					break;
 				}

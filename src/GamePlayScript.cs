@@ -21,7 +21,7 @@ public class GamePlayScript : MonoBehaviour {
         print("Game In Arcade Mode");
         // Arcade mode uses a 600 s timer (10:00) and starts play right away.
         GameTimerHandler.myScript.mf_LevelCompleteTimer = 600;
-        PlayArea.mYScript.Is_GameStarted = true;
+        PlayArea.myScript.Is_GameStarted = true;
     }
 
     void MissonMode()

@@ -52,7 +52,7 @@ public class GameTimerHandler : MonoBehaviour {
 	void Update () {
         // Counts only after PlayArea reports the game started, and freezes once all targets are
         // done. A final frame can overshoot below 0.
-        if (mf_LevelCompleteTimer > 0 && PlayArea.mYScript.Is_GameStarted && !tempLevelComplete)
+        if (mf_LevelCompleteTimer > 0 && PlayArea.myScript.Is_GameStarted && !tempLevelComplete)
         {
          mf_LevelCompleteTimer -= Time.deltaTime;   
         }
@@ -71,7 +71,7 @@ public class GameTimerHandler : MonoBehaviour {
                 }
                 else if (!DinoCollider.myScript.Is_LeveComplete && !Is_Temp1)
                 {
-                    PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
+                    PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     // The state check keeps this from firing again while a Life, LevelFail or
                     // LevelComplete screen is up.
                     if (GameManager._instance.m_GameState != GameManager.e_GAMESTATE.Life && GameManager._instance.m_GameState != GameManager.e_GAMESTATE.LevelFail && GameManager._instance.m_GameState != GameManager.e_GAMESTATE.LevelComplete)
@@ -98,7 +98,7 @@ public class GameTimerHandler : MonoBehaviour {
                 if (DinoCollider.myScript.Is_LeveComplete && !Is_Temp1)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
-                    PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
+                    PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     Is_Temp1 = true;
                 }
             }
@@ -113,7 +113,7 @@ public class GameTimerHandler : MonoBehaviour {
                     // credits it to TotalScore once. For example, 40 on a total of 100 gives 140.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
-                    PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
+                    PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     Is_Temp1 = true;
 
                 }
@@ -121,7 +121,7 @@ public class GameTimerHandler : MonoBehaviour {
                 {
                     // The level score is stored even on failure. TotalScore is shown unchanged.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
-                    PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
+                    PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     if (GameManager._instance.m_GameState != GameManager.e_GAMESTATE.Life && GameManager._instance.m_GameState != GameManager.e_GAMESTATE.LevelFail && GameManager._instance.m_GameState != GameManager.e_GAMESTATE.LevelComplete)
                     {
                         if (!mb_ResumeDone)
@@ -145,7 +145,7 @@ public class GameTimerHandler : MonoBehaviour {
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
-                    PlayArea.mYScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
+                    PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     Is_Temp1 = true;
                 }
             }

@@ -36,7 +36,7 @@ public class HelpPopUp : MonoBehaviour {
         {
             // GameMode 1 starts play at once. Other modes just show the task panel and hide the
             // help.
-            if (PlayerPrefs.GetInt(MyGameprefs.GameMode) == 1) { PlayArea.mYScript.GameOn(); print("game on popup"); }
+            if (PlayerPrefs.GetInt(MyGameprefs.GameMode) == 1) { PlayArea.myScript.GameOn(); print("game on popup"); }
             else{
             _helpIsDisplayed = false;
             prevTimeScale = Time.timeScale;

@@ -9,7 +9,7 @@ public class PlayArea : MonoBehaviour
 		/// This is set in Awake, so other scripts can reach the HUD through it. If two instances
 		/// exist, the last one to wake wins.
 		/// </summary>
-		public static PlayArea mYScript;
+		public static PlayArea myScript;
 		public GUIText Text_Time;
 		public GUIText Text_Score;
 		public GUIText Text_TargetCount;
@@ -82,7 +82,7 @@ public class PlayArea : MonoBehaviour
 
 		private void Awake ()
 		{
-				mYScript = this;
+				myScript = this;
 				// The level complete and level fail screens switch this background audio off, so
 				// it is switched back on whenever the scene loads.
 				if (!GameObject.Find ("Sound_PlayArea").GetComponent<AudioSource> ().enabled) {
@@ -125,7 +125,7 @@ public class PlayArea : MonoBehaviour
 				Camera.main.layerCullDistances = Ds;
 				
 				if (TargetBtnHelp_Text != null)
-					TargetBtnHelp_Text.text = languageSetup.mee.getTxtFromXml ("taparrow");
+					TargetBtnHelp_Text.text = languageSetup.myScript.getTxtFromXml ("taparrow");
 
 				// When the stored flag is "true", the arrow hint was already dismissed, so its
 				// text is hidden with zero alpha.
@@ -134,8 +134,8 @@ public class PlayArea : MonoBehaviour
 				}
 
 				if (Help1_Text1 != null && Help1_Text2 != null) {
-						Help1_Text1.text = languageSetup.mee.getTxtFromXml ("helpmove");
-						Help1_Text2.text = languageSetup.mee.getTxtFromXml ("helpjump");
+						Help1_Text1.text = languageSetup.myScript.getTxtFromXml ("helpmove");
+						Help1_Text2.text = languageSetup.myScript.getTxtFromXml ("helpjump");
 				}
 
 				if (Intro_Text != null) {
@@ -146,7 +146,7 @@ public class PlayArea : MonoBehaviour
 						Text_Congo.GetComponent<GUIText> ().text = "Good! You've taken baby steps!\nKeep playing to explore other dinosaurs,\nthemes and many more deadly challenges.";
 						// This localized text replaces the assignment above, so the shown message
 						// comes from the "afterintro" entry.
-						Text_Congo.GetComponent<GUIText> ().text = languageSetup.mee.getTxtFromXml ("afterintro");
+						Text_Congo.GetComponent<GUIText> ().text = languageSetup.myScript.getTxtFromXml ("afterintro");
 				}
 		}
 	

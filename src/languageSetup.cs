@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class languageSetup : MonoBehaviour {
 
-	public static languageSetup mee;
+	public static languageSetup myScript;
 	XmlDocument xml;
 
 	void Awake () {
-		mee = this;
+		myScript = this;
 		xml = new XmlDocument ();
 		xml.LoadXml (((TextAsset)Resources.Load ("english")).text);
 	}

@@ -32,7 +32,7 @@ public class LevelTests : Play
 		Assert.Equal(1, PlayerPrefs.GetInt("HelpShown"));
 		Tap("Panel_Task");
 		Assert.Equal(1, Time.timeScale);
-		Assert.True(PlayArea.mYScript.Is_GameStarted);
+		Assert.True(PlayArea.myScript.Is_GameStarted);
 		Assert.False(Obj("MissionsTask").activeSelf);
 		Assert.Equal(0.5f, Alpha("TargetBtnHelp"));
 		Host.Run(1);
@@ -191,17 +191,17 @@ public class LevelTests : Play
 		Assert.Equal(0.92f, Obj("Btn_Target").transform.position.y, 3);
 		Assert.Equal("TargetClosed", Get<GUITexture>("Btn_Target").texture.name);
 
-		PlayArea.mYScript.ExitPopUp_In();
+		PlayArea.myScript.ExitPopUp_In();
 		Assert.Equal(0, Time.timeScale);
 		Tap("Btn_NoExit");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Obj("LifePage").activeSelf);
-		PlayArea.mYScript.ExitPopUp_In();
+		PlayArea.myScript.ExitPopUp_In();
 		Tap("Btn_YesExit");
 		Assert.True(Obj("LifePage").activeSelf);
 
 		GameManager._instance.OnBtn_Click("Btn_CancelLife");
-		PlayArea.mYScript.LevelFailPopUp();
+		PlayArea.myScript.LevelFailPopUp();
 		Host.Run(2);
 		Assert.Equal(0.23f, Obj("Btn_Home_LF").transform.position.y, 3);
 		Tap("Btn_Home_LF");
