@@ -106,7 +106,7 @@ public static class Scenes
 	static void Menu()
 	{
 		Services();
-		SOundManager sound = Add<SOundManager>("SoundManager");
+		SoundManager sound = Add<SoundManager>("SoundManager");
 		sound.Sound_Btn = Add<AudioSource>("Sound_Btn", sound.gameObject);
 		sound.Sound_MenuBG = Add<AudioSource>("Sound_MenuBG", sound.gameObject);
 		GameObject canvas = Obj("Canvas");

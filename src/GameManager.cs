@@ -185,8 +185,8 @@ public class GameManager : MonoBehaviour {
 #region Buttons Action
 		public void OnBtn_Click(string Btn_Name)
 		{
-					if (SOundManager._instance) {
-				SOundManager._instance.Sound_Btn.Play();
+					if (SoundManager._instance) {
+				SoundManager._instance.Sound_Btn.Play();
 			}
 
 				switch(Btn_Name)

@@ -97,8 +97,8 @@ public class LevelSelectionHandler : MonoBehaviour {
 #region Button Act
 		public void Btn_T1LevelClick (int _num)
 		{
-				if (SOundManager._instance) {
-						SOundManager._instance.Sound_Btn.Play();
+				if (SoundManager._instance) {
+						SoundManager._instance.Sound_Btn.Play();
 				}
 				// Level numbers are 1-based, so level N is open when N is at most the unlocked
 				// count.
@@ -116,8 +116,8 @@ public class LevelSelectionHandler : MonoBehaviour {
 
 		public void Btn_T2LevelClick (int _num)
 		{
-				if (SOundManager._instance) {
-						SOundManager._instance.Sound_Btn.Play();
+				if (SoundManager._instance) {
+						SoundManager._instance.Sound_Btn.Play();
 				}
 				if (_num <= PlayerPrefs.GetInt (MyGameprefs.UnLckLevels2)) {
 						Debug.Log ("---- This is Unlocked Level : " + _num);

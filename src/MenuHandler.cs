@@ -31,8 +31,8 @@ public class MenuHandler : MonoBehaviour {
 		// Use this for initialization
 		void Start () {
 			UpdateCoins ();
-			if (SOundManager._instance) {
-				SOundManager._instance.Sound_MenuBG.Play();	
+			if (SoundManager._instance) {
+				SoundManager._instance.Sound_MenuBG.Play();	
 			}
 				
 				if (MyAdsManager.myScript) {
@@ -82,8 +82,8 @@ public class MenuHandler : MonoBehaviour {
 #region Button Calls
 		public void OnBtnClick(string Btn_Name)
 		{
-				if (SOundManager._instance) {
-						SOundManager._instance.Sound_Btn.Play();
+				if (SoundManager._instance) {
+						SoundManager._instance.Sound_Btn.Play();
 				}
 
 				switch (Btn_Name)

@@ -230,12 +230,12 @@ public class MenuTests : Play
 	{
 		Load("Menu_New");
 		Load("1_CityTheme");
-		Assert.Single(Host.Objects, g => g.GetComponent<SOundManager>());
-		Assert.False(SOundManager._instance.Sound_Btn.isPlaying);
+		Assert.Single(Host.Objects, g => g.GetComponent<SoundManager>());
+		Assert.False(SoundManager._instance.Sound_Btn.isPlaying);
 		GameManager._instance.OnBtn_Click("Btn_PauseResume");
-		Assert.True(SOundManager._instance.Sound_Btn.isPlaying);
+		Assert.True(SoundManager._instance.Sound_Btn.isPlaying);
 		Load("Menu_New");
-		Assert.Single(Host.Objects, g => g.GetComponent<SOundManager>());
+		Assert.Single(Host.Objects, g => g.GetComponent<SoundManager>());
 	}
 
 	[Fact]

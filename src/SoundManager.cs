@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class SOundManager : MonoBehaviour {
+public class SoundManager : MonoBehaviour {
 
-		public static SOundManager _instance;
+		public static SoundManager _instance;
 		public AudioSource Sound_Btn;
 		public AudioSource Sound_MenuBG;
 

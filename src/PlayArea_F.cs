@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Empty component: Start and Update do nothing, so attaching it changes no behaviour.
 /// </summary>
-public class PlayaArea_F : MonoBehaviour {
+public class PlayArea_F : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
