@@ -8,7 +8,7 @@ public class DinoCollider : MonoBehaviour {
 	public static DinoCollider myScript;
 	public int ScoreInGame;
 	public GUIText Text_ScoreInGame;
-	public bool Is_LeveComplete;
+	public bool Is_LevelComplete;
 
 	void Awake () {
 		myScript = this;
@@ -23,7 +23,7 @@ public class DinoCollider : MonoBehaviour {
 			Text_ScoreInGame.text = ScoreInGame.ToString ();
 			CityTaskScript.myScript.TargetCountDone++;
 			if (CityTaskScript.myScript.TargetCountDone >= CityTaskScript.myScript.TargetCount) {
-				Is_LeveComplete = true;
+				Is_LevelComplete = true;
 			}
 		}
 	}

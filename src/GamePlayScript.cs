@@ -8,7 +8,7 @@ public class GamePlayScript : MonoBehaviour {
 
 
 	void Start () {
-        MissonMode();
+        MissionMode();
 	}
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class GamePlayScript : MonoBehaviour {
         PlayArea.myScript.Is_GameStarted = true;
     }
 
-    void MissonMode()
+    void MissionMode()
     {
         print("Game In Misson Mode");
         // Scene names must match exactly. Any other scene gets no task setup.

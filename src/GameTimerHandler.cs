@@ -10,7 +10,7 @@ public class GameTimerHandler : MonoBehaviour {
 	
 	[SerializeField]
 	public float mf_LevelCompleteTimer = 180;
-	float _fColorChnageTime = (1f * 1),_fColorChnageTimeCu = (1f * 1);
+	float _fColorChangeTime = 1f,_fColorChangeTimeCu = 1f;
 	
 	
 	float waitTimer;
@@ -63,13 +63,13 @@ public class GameTimerHandler : MonoBehaviour {
             // call fire only once.
             if (mf_LevelCompleteTimer <= 0 && !Is_LevelFail)
             {
-                if (DinoCollider.myScript.Is_LeveComplete && !Is_Temp1)
+                if (DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     Debug.Log("---- Setting Score");
                     Is_Temp1 = true;
                 }
-                else if (!DinoCollider.myScript.Is_LeveComplete && !Is_Temp1)
+                else if (!DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     // The state check keeps this from firing again while a Life, LevelFail or
@@ -95,7 +95,7 @@ public class GameTimerHandler : MonoBehaviour {
             {
                 // Stops the countdown from this frame on.
                 tempLevelComplete = true;
-                if (DinoCollider.myScript.Is_LeveComplete && !Is_Temp1)
+                if (DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
@@ -107,7 +107,7 @@ public class GameTimerHandler : MonoBehaviour {
         {
             if (mf_LevelCompleteTimer <= 0 && !Is_LevelFail)
             {
-                if (DinoCollider_F.myScript.Is_LeveComplete && !Is_Temp1)
+                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     // Forest time-up stores the level score in LevelScore, and LevelCompleteIn
                     // credits it to TotalScore once. For example, 40 on a total of 100 gives 140.
@@ -117,7 +117,7 @@ public class GameTimerHandler : MonoBehaviour {
                     Is_Temp1 = true;
 
                 }
-                else if (!DinoCollider_F.myScript.Is_LeveComplete && !Is_Temp1)
+                else if (!DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     // The level score is stored even on failure. TotalScore is shown unchanged.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
@@ -141,7 +141,7 @@ public class GameTimerHandler : MonoBehaviour {
             {
                 tempLevelComplete = true;
 
-                if (DinoCollider_F.myScript.Is_LeveComplete && !Is_Temp1)
+                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);

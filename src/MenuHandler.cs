@@ -8,7 +8,7 @@ public class MenuHandler : MonoBehaviour {
 		public static MenuHandler _instance;
 		public Text[] Text_TotalCoins;
 
-			public static int _iPackIndex ,_iFreeindex;
+			public static int _iPackIndex ,_iFreeIndex;
 			public Text[] Text_InAppCost;
 
 		private int UnlockedLevels;
@@ -114,7 +114,7 @@ public class MenuHandler : MonoBehaviour {
 						UI_Handler._instance.Enable_UIObj(7);
 					break;
 				case "Btn_FreeCoins":
-						_iFreeindex = 0;
+						_iFreeIndex = 0;
 					UI_Handler._instance.Enable_UIObj(8);
 					break;
 				case "Set_Back":
@@ -158,17 +158,17 @@ public class MenuHandler : MonoBehaviour {
 						Check_EnablePage();
 					break;
 			case "Btn_FreeCoins1":
-				_iFreeindex = 1;
+				_iFreeIndex = 1;
 				UI_Handler._instance.Enable_UIObj(8);
 				break;
 			case "Btn_FreeCoins2":
-				_iFreeindex = 2;
+				_iFreeIndex = 2;
 				UI_Handler._instance.Enable_UIObj(8);
 				break;
 			case "Btn_FreeBack":
 					// Index 0 goes back to 4. Like Btn_PacksLS1 and 2, indices 1 and 2 go back to
 					// the city and forest levels, 5 and 6.
-					UI_Handler._instance.Enable_UIObj(4 + _iFreeindex);
+					UI_Handler._instance.Enable_UIObj(4 + _iFreeIndex);
 					break;
 			case "Btn_Rate":
 				UI_Handler._instance.Enable_UIObj(9);

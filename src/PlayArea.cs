@@ -440,7 +440,7 @@ public class PlayArea : MonoBehaviour
 						TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0f, 0f, 0f, 0f);
 		
 		}
-		void levelConpleteAdd ()
+		void levelCompleteAdd ()
 		{
 		}
 		void levelFailAdd ()
