@@ -28,9 +28,9 @@ public class GUIFixerArray : MonoBehaviour {
 
     void GUIFixing()
     {
-        for (int GUIFixerArray = 0; GUIFixerArray < MyGUITextures.Length; GUIFixerArray++)
+        for (int i = 0; i < MyGUITextures.Length; i++)
         {
-            GuiTextureSizer(MyGUITextures[GUIFixerArray]);
+            GuiTextureSizer(MyGUITextures[i]);
         }
 
         for (int i = 0; i < Texts.Length; i++)
@@ -46,11 +46,11 @@ public class GUIFixerArray : MonoBehaviour {
         }
     }	
 	
-	void GuiTextureSizer(GUITexture GUITextureName)
+	void GuiTextureSizer(GUITexture GUITex)
 	{
         // Texture size times the screen/design ratio. For example, a 128x80 image on a 1920x1200
         // screen gets 192x120.
-        GUITextureName.pixelInset = new Rect(0, 0, Screen.width * (GUITextureName.texture.width / GUIPageWidth), Screen.height * (GUITextureName.texture.height / GUIPageHeight));
+        GUITex.pixelInset = new Rect(0, 0, Screen.width * (GUITex.texture.width / GUIPageWidth), Screen.height * (GUITex.texture.height / GUIPageHeight));
 	}
 
 }

@@ -36,22 +36,22 @@ public class GUIFixerNew : MonoBehaviour {
 
     void GUIFixing()
     {
-        for (int GUIFixerArray = 0; GUIFixerArray < GUIObjs.Count; GUIFixerArray++)
+        for (int i = 0; i < GUIObjs.Count; i++)
         {
             // Textures tagged UIBTN keep their aspect ratio, because both sides scale by width.
-            if (GUIObjs[GUIFixerArray].transform.tag != "UIBTN")
+            if (GUIObjs[i].transform.tag != "UIBTN")
             {
-                GuiTextureSizer(GUIObjs[GUIFixerArray].gameObject.GetComponent<GUITexture>());
+                GuiTextureSizer(GUIObjs[i].gameObject.GetComponent<GUITexture>());
             }
             else
             {
-                GuiBTNSizer(GUIObjs[GUIFixerArray].gameObject.GetComponent<GUITexture>());
+                GuiBTNSizer(GUIObjs[i].gameObject.GetComponent<GUITexture>());
             }
         }
 
-        for (int GUIFixerArray = 0; GUIFixerArray < MyGUITextures.Length; GUIFixerArray++)
+        for (int i = 0; i < MyGUITextures.Length; i++)
         {
-            GuiTextureSizer(MyGUITextures[GUIFixerArray]);
+            GuiTextureSizer(MyGUITextures[i]);
         }
 
         for (int i = 0; i < Texts.Length; i++)
@@ -76,17 +76,17 @@ public class GUIFixerNew : MonoBehaviour {
 
     }	
 	
-	void GuiTextureSizer(GUITexture GUITextureName)
+	void GuiTextureSizer(GUITexture GUITex)
 	{
         // This scales the existing inset, so every call compounds. GUIFixing must run only once.
-        GUITextureName.pixelInset = new Rect(0, 0, Screen.width * (GUITextureName.pixelInset.width / GUIPageWidth), Screen.height * (GUITextureName.pixelInset.height / GUIPageHeight));
+        GUITex.pixelInset = new Rect(0, 0, Screen.width * (GUITex.pixelInset.width / GUIPageWidth), Screen.height * (GUITex.pixelInset.height / GUIPageHeight));
     }
 
 
-    void GuiBTNSizer(GUITexture GUITextureName)
+    void GuiBTNSizer(GUITexture GUITex)
     {
         // Both sides use Screen.width/1280. A 100x100 button on a 1920-wide screen becomes 150x150
         // whatever the height.
-        GUITextureName.pixelInset = new Rect(0, 0, Screen.width * (GUITextureName.pixelInset.width / GUIPageWidth), Screen.width * (GUITextureName.pixelInset.height / GUIPageWidth));
+        GUITex.pixelInset = new Rect(0, 0, Screen.width * (GUITex.pixelInset.width / GUIPageWidth), Screen.width * (GUITex.pixelInset.height / GUIPageWidth));
     }
 }

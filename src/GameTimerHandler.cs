@@ -30,7 +30,7 @@ public class GameTimerHandler : MonoBehaviour {
     public GameObject Obj;
     public GameObject Dinos;
     public bool Is_LevelFail;
-    bool Is_Temp1;
+    bool Is_LevelCompleteCalled;
     bool tempLevelComplete;
 
     public float gameMode;
@@ -59,17 +59,17 @@ public class GameTimerHandler : MonoBehaviour {
 
         if (Application.loadedLevelName == "1_CityTheme")
         {
-            // The time-up branch is checked before target completion. Is_Temp1 makes the complete
-            // call fire only once.
+            // The time-up branch is checked before target completion. Is_LevelCompleteCalled makes
+            // the complete call fire only once.
             if (mf_LevelCompleteTimer <= 0 && !Is_LevelFail)
             {
-                if (DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
+                if (DinoCollider.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     Debug.Log("---- Setting Score");
-                    Is_Temp1 = true;
+                    Is_LevelCompleteCalled = true;
                 }
-                else if (!DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
+                else if (!DinoCollider.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
                     // The state check keeps this from firing again while a Life, LevelFail or
@@ -95,11 +95,11 @@ public class GameTimerHandler : MonoBehaviour {
             {
                 // Stops the countdown from this frame on.
                 tempLevelComplete = true;
-                if (DinoCollider.myScript.Is_LevelComplete && !Is_Temp1)
+                if (DinoCollider.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
-                    Is_Temp1 = true;
+                    Is_LevelCompleteCalled = true;
                 }
             }
         }
@@ -107,17 +107,17 @@ public class GameTimerHandler : MonoBehaviour {
         {
             if (mf_LevelCompleteTimer <= 0 && !Is_LevelFail)
             {
-                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
+                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     // Forest time-up stores the level score in LevelScore, and LevelCompleteIn
                     // credits it to TotalScore once. For example, 40 on a total of 100 gives 140.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
-                    Is_Temp1 = true;
+                    Is_LevelCompleteCalled = true;
 
                 }
-                else if (!DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
+                else if (!DinoCollider_F.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     // The level score is stored even on failure. TotalScore is shown unchanged.
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
@@ -141,12 +141,12 @@ public class GameTimerHandler : MonoBehaviour {
             {
                 tempLevelComplete = true;
 
-                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_Temp1)
+                if (DinoCollider_F.myScript.Is_LevelComplete && !Is_LevelCompleteCalled)
                 {
                     Obj.GetComponent<PlayArea>().LevelCompleteIn();
                     PlayerPrefs.SetInt(MyGameprefs.LevelScore, DinoCollider_F.myScript.ScoreInGame);
                     PlayArea.myScript.Text_Total_Lc.text = (PlayerPrefs.GetInt(MyGameprefs.TotalScore)).ToString();
-                    Is_Temp1 = true;
+                    Is_LevelCompleteCalled = true;
                 }
             }
         }

@@ -117,12 +117,12 @@ public class PlayArea : MonoBehaviour
 				}
 				// Unity expects one entry per layer, 32 in all. An entry of zero uses the camera's
 				// far clip plane, so only layers 10 to 12 are culled, at 50 units.
-				float[] Ds=new float[32];
-				Ds [10] = 50;
-				Ds [11] = 50;
-				Ds [12] = 50;
+				float[] cullDistances=new float[32];
+				cullDistances [10] = 50;
+				cullDistances [11] = 50;
+				cullDistances [12] = 50;
 
-				Camera.main.layerCullDistances = Ds;
+				Camera.main.layerCullDistances = cullDistances;
 				
 				if (TargetBtnHelp_Text != null)
 					TargetBtnHelp_Text.text = languageSetup.myScript.getTxtFromXml ("taparrow");

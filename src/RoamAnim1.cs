@@ -47,23 +47,23 @@ public class RoamAnim1 : MonoBehaviour {
             if (DistanceBt <= DistanceToFind)
             {
                 LookingToDino();
-                // In effect, Move1 (forward) runs whenever Is_ToFixAngle is set, and Move
-                // (backward) runs otherwise.
+                // In effect, MoveForward runs whenever Is_ToFixAngle is set, and MoveBack runs
+                // otherwise.
                 if (TowardsDino && !Is_ToFixAngle)
                 {
-                    Move();
+                    MoveBack();
                 }
                 else if (Is_ToFixAngle && TowardsDino)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else if (!TowardsDino && Is_ToFixAngle)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else
                 {
-                    Move();
+                    MoveBack();
                 }
 
                 if (Is_Hunt)
@@ -109,12 +109,12 @@ public class RoamAnim1 : MonoBehaviour {
     /// Translate uses Animal1's own axes, so back and forward follow whatever way it currently
     /// faces.
     /// </summary>
-    void Move()
+    void MoveBack()
     {
         Animal1.transform.Translate(Vector3.back * Time.deltaTime * Animal1Speed);
     }
 
-    void Move1()
+    void MoveForward()
     {
         Animal1.transform.Translate(Vector3.forward * Time.deltaTime * Animal1Speed);
     }
