@@ -71,7 +71,7 @@ public class GUIFixerNew : MonoBehaviour {
         for (int j = 0; j < FullScreenTex.Length; j++)
         {
             FullScreenTex[j].transform.position = new Vector3(0, 0, FullScreenTex[j].transform.position.z);
-            FullScreenTex[j].GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+            FullScreenTex[j].pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         }
 
     }	

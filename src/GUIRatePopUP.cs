@@ -86,8 +86,8 @@ public class GUIRatePopUP : MonoBehaviour
         iTween.FadeTo(BlackPng.gameObject, iTween.Hash("alpha", 0.4, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.linear));
         // The zero-time move snaps the popup to local (-1,-1) first. The second tween then always
         // slides in from there after 0.2 s.
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", -1, "y", -1, "time", 0.00f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", -1, "y", -1, "time", 0.00f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutSine));
         // Cancel fades up to half alpha only after a 2 s delay.
         iTween.FadeTo(Btn_Cancel.gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 2, "easetype", iTween.EaseType.linear));
     }
@@ -98,20 +98,20 @@ public class GUIRatePopUP : MonoBehaviour
         iTween.FadeTo(BlackPng.gameObject, iTween.Hash("alpha", 0, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.linear));
         // GUITexture positions are in viewport units, so local (1,2) puts the popup outside the
         // visible area.
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", 1, "y", 2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", 1, "y", 2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
     }
 
     void ButtonEventDown(Vector3 Pos)
     {
         if (Btn_Rate.GetScreenRect().Contains(Pos))
         {
-            Btn_Rate.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+            Btn_Rate.color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
             Is_Btn_Rate = true;
         }
 
         if (Btn_Cancel.GetScreenRect().Contains(Pos))
         {
-            Btn_Cancel.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+            Btn_Cancel.color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
             Is_Btn_Cancel = true;
         }
 
@@ -149,10 +149,10 @@ public class GUIRatePopUP : MonoBehaviour
         Is_Btn_Later = false;
         // Rate is always reset to 0.5 alpha. Cancel is reset only if it was pressed, so its
         // delayed fade-in tween is otherwise left alone.
-        Btn_Rate.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        Btn_Rate.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         if (Is_Btn_Cancel)
         {
-            Btn_Cancel.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Cancel.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         }
         Is_Btn_Cancel = false;
     }

@@ -85,8 +85,8 @@ public class GUISharePopup : MonoBehaviour
         iTween.FadeTo(BlackPng.gameObject, iTween.Hash("alpha", 0.4, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.linear));
         // Snaps the panel to local (-1,-1) instantly, then slides it to (0,0) over 0.25 s after a
         // 0.2 s delay.
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", -1, "y", -1, "time", 0.00f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", -1, "y", -1, "time", 0.00f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", 0, "y", 0, "time", 0.25f, "islocal", true, "delay", 0.2, "easetype", iTween.EaseType.easeOutSine));
         // Cancel reaches half alpha only 2 s after showing.
         iTween.FadeTo(Btn_Cancel.gameObject, iTween.Hash("alpha", 0.5, "time", 0.5, "delay", 2, "easetype", iTween.EaseType.linear));
     }
@@ -96,20 +96,20 @@ public class GUISharePopup : MonoBehaviour
         Is_PopUpon = false;
         iTween.FadeTo(BlackPng.gameObject, iTween.Hash("alpha", 0, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.linear));
         // Local (1,2) lies outside the 0–1 viewport range, which moves the panel off screen.
-        iTween.MoveTo(RatePopup.gameObject, iTween.Hash("x", 1, "y", 2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(RatePopup, iTween.Hash("x", 1, "y", 2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeOutSine));
     }
 
     void ButtonEventDown(Vector3 Pos)
     {
         if (Btn_Rate.GetScreenRect().Contains(Pos))
         {
-            Btn_Rate.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+            Btn_Rate.color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
             Is_Btn_Rate = true;
         }
 
         if (Btn_Cancel.GetScreenRect().Contains(Pos))
         {
-            Btn_Cancel.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
+            Btn_Cancel.color = new Color(0.5f, 0.5f, 0.5f, 0.2f);
             Is_Btn_Cancel = true;
         }
 
@@ -144,10 +144,10 @@ public class GUISharePopup : MonoBehaviour
         Is_Btn_Rate = false;
         Is_Btn_Later = false;
         // Cancel's colour is reset only if it was pressed, to avoid overriding its fade tween.
-        Btn_Rate.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        Btn_Rate.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         if (Is_Btn_Cancel)
         {
-            Btn_Cancel.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+            Btn_Cancel.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         }
         Is_Btn_Cancel = false;
     }

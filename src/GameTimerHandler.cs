@@ -43,7 +43,7 @@ public class GameTimerHandler : MonoBehaviour {
 	}
 	void Start () {
         // Overrides the inspector value, so every level starts at 360 s (6:00).
-        mf_LevelCompleteTimer = (180 * 2);
+        mf_LevelCompleteTimer = 360;
         // min and sec are still 0 here, so the label reads 00:00 until the first Update.
         gameObject.GetComponent<GUIText>().text = min.ToString("00") + ":" + (sec).ToString("00");
 	}

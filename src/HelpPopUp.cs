@@ -40,8 +40,8 @@ public class HelpPopUp : MonoBehaviour {
             else{
             _helpIsDisplayed = false;
             prevTimeScale = Time.timeScale;
-            _taskPanel.GetComponent<GUITexture>().enabled = true;
-            _popupTexture.gameObject.SetActive(false);
+            _taskPanel.enabled = true;
+            _popupTexture.SetActive(false);
             print("this is nopopup");
             }
         }
@@ -51,15 +51,15 @@ public class HelpPopUp : MonoBehaviour {
             {
                 _popUpshown = true;
                 _helpIsDisplayed = true;
-                _taskPanel.GetComponent<GUITexture>().enabled = false;
+                _taskPanel.enabled = false;
                 // timeScale 0 pauses the game while help is on screen.
                 Time.timeScale = 0;
                 print("this is Help");
             }
             else
             {
-                _popupTexture.gameObject.SetActive(false);
-            _taskPanel.GetComponent<GUITexture>().enabled = true;
+                _popupTexture.SetActive(false);
+            _taskPanel.enabled = true;
             }
            
         }
@@ -74,8 +74,8 @@ public class HelpPopUp : MonoBehaviour {
             // A tap anywhere dismisses help, but only while HelpShown is still 0.
             if (PlayerPrefs.GetInt("HelpShown") == 0)
             {
-                _taskPanel.GetComponent<GUITexture>().enabled = true;
-                _popupTexture.gameObject.SetActive(false);
+                _taskPanel.enabled = true;
+                _popupTexture.SetActive(false);
                 _helpIsDisplayed = false;
                 PlayerPrefs.SetInt("HelpShown", 1);
             }
@@ -92,6 +92,6 @@ public class HelpPopUp : MonoBehaviour {
 
     public void ShowTargetBtnHelp()
     {
-        TargetHelp.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        TargetHelp.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 }

@@ -37,7 +37,7 @@ public class MenuHandler : MonoBehaviour {
 				
 				if (MyAdsManager.myScript) {
 				if (AdsManager.Instance.IsRated) {
-					Btn_Rate.gameObject.SetActive(false);
+					Btn_Rate.SetActive(false);
 				}
 						for (int i=0; i<Text_InAppCost.Length; i++) {
 								// Each label is passed its own array index, so the order of
@@ -60,9 +60,9 @@ public class MenuHandler : MonoBehaviour {
 			if (PlayGameServicesHandler.Instance.IsSignedIn())
 			{
 				// Signed in shows the SignOut sprite, so the button offers the opposite action.
-				_SignInBtn.gameObject.GetComponent<Image>().sprite=SignOut;
+				_SignInBtn.GetComponent<Image>().sprite=SignOut;
 			}else{
-				_SignInBtn.gameObject.GetComponent<Image>().sprite=SignIN;
+				_SignInBtn.GetComponent<Image>().sprite=SignIN;
 			}
 			InvokeRepeating("CheckSignInText",3,2);
 		}
@@ -71,9 +71,9 @@ public class MenuHandler : MonoBehaviour {
 		{
 			if (PlayGameServicesHandler.Instance.IsSignedIn())
 			{
-				_SignInBtn.gameObject.GetComponent<Image>().sprite=SignOut;
+				_SignInBtn.GetComponent<Image>().sprite=SignOut;
 			}else{
-				_SignInBtn.gameObject.GetComponent<Image>().sprite=SignIN;
+				_SignInBtn.GetComponent<Image>().sprite=SignIN;
 			}
 		}
 

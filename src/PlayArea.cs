@@ -130,7 +130,7 @@ public class PlayArea : MonoBehaviour
 				// When the stored flag is "true", the arrow hint was already dismissed, so its
 				// text is hidden with zero alpha.
 				if (PlayerPrefs.GetString (MyGameprefs.Is_TargetHelpNeed) == "true" && TargetBtnHelp_Text != null) {
-						TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0, 0, 0, 0);
+						TargetBtnHelp_Text.color = new Color (0, 0, 0, 0);
 				}
 
 				if (Help1_Text1 != null && Help1_Text2 != null) {
@@ -183,7 +183,7 @@ public class PlayArea : MonoBehaviour
 				// A button counts only when its alpha is at least 0.5, so buttons faded to 0 by
 				// the end screens stop responding. Pause also needs the game to have started.
 				if (Btn_Pause.GetScreenRect ().Contains (Pos) && Is_GameStarted) {
-						if (Btn_Pause.GetComponent<GUITexture> ().color.a >= 0.5f) {
+						if (Btn_Pause.color.a >= 0.5f) {
 								GameManager._instance.m_GameState = GameManager.e_GAMESTATE.Pause;
 								PauseIn ();
 								// Invoke runs on scaled time, so it has to be scheduled while
@@ -193,7 +193,7 @@ public class PlayArea : MonoBehaviour
 						}
 				}
 				if (Btn_Resume.GetScreenRect ().Contains (Pos)) {
-						if (Btn_Resume.GetComponent<GUITexture> ().color.a >= 0.5f) {
+						if (Btn_Resume.color.a >= 0.5f) {
 								// Time.timeScale is global and survives scene loads, so it is
 								// reset to 1 before resuming or leaving the scene, and a freeze
 								// still scheduled by the pause tap is called off.
@@ -203,7 +203,7 @@ public class PlayArea : MonoBehaviour
 						}
 				}
 				if (Btn_Retry.GetScreenRect ().Contains (Pos)) {
-						if (Btn_Retry.GetComponent<GUITexture> ().color.a >= 0.5f) {
+						if (Btn_Retry.color.a >= 0.5f) {
 								Time.timeScale = 1;
 								// SceneName must be assigned before loading the Loading scene.
 								// Here it reloads the current level.
@@ -212,7 +212,7 @@ public class PlayArea : MonoBehaviour
 						}
 				}
 				if (Btn_Home.GetScreenRect ().Contains (Pos)) {
-						if (Btn_Home.GetComponent<GUITexture> ().color.a >= 0.5f) {
+						if (Btn_Home.color.a >= 0.5f) {
 								Time.timeScale = 1;
 				
 								PlayerPrefs.SetString (MyGameprefs.FromGame, "false");
@@ -231,11 +231,11 @@ public class PlayArea : MonoBehaviour
 				// 0.5 and clears the flag, whether or not the tap counted.
 				if (Btn_Retry_LF.GetScreenRect ().Contains (Pos)) {
 						Is_Btn_Retry_LF = true;
-						Btn_Retry_LF.GetComponent<GUITexture> ().color = new Color (0.5f, 0.5f, 0.5f, 0.2f);
+						Btn_Retry_LF.color = new Color (0.5f, 0.5f, 0.5f, 0.2f);
 				}
 				if (Btn_Home_LF.GetScreenRect ().Contains (Pos)) {
 						Is_Btn_Home_LF = true;
-						Btn_Home_LF.GetComponent<GUITexture> ().color = new Color (0.5f, 0.5f, 0.5f, 0.2f);
+						Btn_Home_LF.color = new Color (0.5f, 0.5f, 0.5f, 0.2f);
 				}
 
 				// Each tap toggles the target panel between local y 0 (open, button at 0.78) and y
@@ -243,19 +243,19 @@ public class PlayArea : MonoBehaviour
 				// stores "true", so the hint is not shown again.
 				if (Btn_Target.GetScreenRect ().Contains (Pos) && Btn_Target.gameObject.activeInHierarchy) {
 						if (!Is_Up) {
-								iTween.MoveTo (TargetPanelNew.gameObject, iTween.Hash ("y", 0, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
+								iTween.MoveTo (TargetPanelNew, iTween.Hash ("y", 0, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
 								iTween.MoveTo (Btn_Target.gameObject, iTween.Hash ("y", .78, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
 								Btn_Target.texture = Btn_Target2;
 								Is_Up = true;
 						} else {
-								iTween.MoveTo (TargetPanelNew.gameObject, iTween.Hash ("y", 0.2, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
+								iTween.MoveTo (TargetPanelNew, iTween.Hash ("y", 0.2, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
 								iTween.MoveTo (Btn_Target.gameObject, iTween.Hash ("y", .92, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));
 								Btn_Target.texture = Btn_Target1;
 								Is_Up = false;
 						}
-						TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, 0);
+						TargetBtnHelp.color = new Color (.5f, .5f, .5f, 0);
 						if (TargetBtnHelp_Text != null)
-								TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0f, 0f, 0f, 0f);
+								TargetBtnHelp_Text.color = new Color (0f, 0f, 0f, 0f);
 
 						PlayerPrefs.SetString (MyGameprefs.Is_TargetHelpNeed, "true");
 				}
@@ -325,15 +325,15 @@ public class PlayArea : MonoBehaviour
 						// then becomes "true". It also appears whenever the Is_GameNew key is
 						// missing.
 						if (PlayerPrefs.GetString (MyGameprefs.Is_TargetHelpNeed) == "false") {
-								TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, .5f);
+								TargetBtnHelp.color = new Color (.5f, .5f, .5f, .5f);
 								if (TargetBtnHelp_Text != null)
-										TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (1, 1, 1, 1);
+										TargetBtnHelp_Text.color = new Color (1, 1, 1, 1);
 								PlayerPrefs.SetString (MyGameprefs.Is_TargetHelpNeed, "true");
 						}
 						if (!PlayerPrefs.HasKey (MyGameprefs.Is_GameNew)) {
-								TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, .5f);
+								TargetBtnHelp.color = new Color (.5f, .5f, .5f, .5f);
 								if (TargetBtnHelp_Text != null)
-										TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (1, 1, 1, 1);
+										TargetBtnHelp_Text.color = new Color (1, 1, 1, 1);
 								
 						}
 			
@@ -375,10 +375,10 @@ public class PlayArea : MonoBehaviour
 		
 		
 				Is_Btn_Retry_LF = false;
-				Btn_Retry_LF.GetComponent<GUITexture> ().color = new Color (0.5f, 0.5f, 0.5f, .5f);
+				Btn_Retry_LF.color = new Color (0.5f, 0.5f, 0.5f, .5f);
 		
 				Is_Btn_Home_LF = false;
-				Btn_Home_LF.GetComponent<GUITexture> ().color = new Color (0.5f, 0.5f, 0.5f, .5f);
+				Btn_Home_LF.color = new Color (0.5f, 0.5f, 0.5f, .5f);
 		}
 		void PauseIn ()
 		{
@@ -415,7 +415,7 @@ public class PlayArea : MonoBehaviour
 				iTween.FadeTo (Btn_JoyStic3.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
 				iTween.FadeTo (Btn_JoyStic4.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
 				iTween.FadeTo (Btn_Cam.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
-				iTween.MoveTo (TargetPanelNew.gameObject, iTween.Hash ("y", 0.2, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
+				iTween.MoveTo (TargetPanelNew, iTween.Hash ("y", 0.2, "time", 0.5f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
 
 				Btn_JoyStic1.gameObject.SetActive (false);
 				Btn_JoyStic2.gameObject.SetActive (false);
@@ -435,9 +435,9 @@ public class PlayArea : MonoBehaviour
 				GameManager._instance.Call_LC ();
 		
 				CheckUnLocks ();
-				TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, 0);
+				TargetBtnHelp.color = new Color (.5f, .5f, .5f, 0);
 				if (TargetBtnHelp_Text != null)
-						TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0f, 0f, 0f, 0f);
+						TargetBtnHelp_Text.color = new Color (0f, 0f, 0f, 0f);
 		
 		}
 		void levelCompleteAdd ()
@@ -461,9 +461,9 @@ public class PlayArea : MonoBehaviour
 						DinoCtrl_F.myScript.MakeIdle ();
 				}
 
-				TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, 0);
+				TargetBtnHelp.color = new Color (.5f, .5f, .5f, 0);
 				if (TargetBtnHelp_Text != null)
-						TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0f, 0f, 0f, 0f);
+						TargetBtnHelp_Text.color = new Color (0f, 0f, 0f, 0f);
 		
 				// Follows the same hiding steps as level complete but fades in the fail pop-up.
 				// The target panel closes in 0.25 s here instead of 0.5 s.
@@ -475,7 +475,7 @@ public class PlayArea : MonoBehaviour
 				iTween.FadeTo (Btn_JoyStic3.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
 				iTween.FadeTo (Btn_JoyStic4.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
 				iTween.FadeTo (Btn_Cam.gameObject, iTween.Hash ("alpha", 0, "time", .2, "delay", 0, "easetype", iTween.EaseType.linear));
-				iTween.MoveTo (TargetPanelNew.gameObject, iTween.Hash ("y", 0.2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
+				iTween.MoveTo (TargetPanelNew, iTween.Hash ("y", 0.2, "time", 0.25f, "islocal", true, "delay", 0, "easetype", iTween.EaseType.easeInOutSine));  
 		
 				Btn_JoyStic1.gameObject.SetActive (false);
 				Btn_JoyStic2.gameObject.SetActive (false);
@@ -492,9 +492,9 @@ public class PlayArea : MonoBehaviour
 				GameManager._instance.Call_LF ();
 				print ("---- MY Coins:::: " + PlayerPrefs.GetInt (MyGameprefs.TotalScore));
 
-				TargetBtnHelp.GetComponent<GUITexture> ().color = new Color (.5f, .5f, .5f, 0);
+				TargetBtnHelp.color = new Color (.5f, .5f, .5f, 0);
 				if (TargetBtnHelp_Text != null)
-						TargetBtnHelp_Text.GetComponent<GUIText> ().color = new Color (0f, 0f, 0f, 0f);
+						TargetBtnHelp_Text.color = new Color (0f, 0f, 0f, 0f);
 		}
 		public void LevelFailPopUp ()
 		{

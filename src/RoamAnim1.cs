@@ -121,7 +121,7 @@ public class RoamAnim1 : MonoBehaviour {
 
     void FindDist()
     {
-        DistanceBt = Vector3.Distance(Animal1.transform.position, Dinos.gameObject.transform.position);
+        DistanceBt = Vector3.Distance(Animal1.transform.position, Dinos.transform.position);
     }
 
     void LookingToDino()
