@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public class GameManager : MonoBehaviour {
 
-#region UI Refrence declaration
+#region UI Reference declaration
 		public static GameManager _instance;
 		public e_GAMESTATE m_GameState;
 		public GameObject mg_LC,mg_LF,mg_Life,mg_Pause;

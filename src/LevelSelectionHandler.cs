@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class LevelSelectionHandler : MonoBehaviour {
 
-#region Reference Varibale declaration
+#region Reference Variable declaration
 
 		public static LevelSelectionHandler _instance;
 		/*Level Objs*/

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class MenuHandler : MonoBehaviour {
 		
-	#region UI Refrence declaration
+	#region UI Reference declaration
 
 		public static MenuHandler _instance;
 		public Text[] Text_TotalCoins;
@@ -19,7 +19,7 @@ public class MenuHandler : MonoBehaviour {
 
 	#endregion
 
-	#region Priamry Part
+	#region Primary Part
 
 		void Awake()
 		{
